@@ -48,7 +48,7 @@ namespace GarnoNia.Nirvana.Samples
 
         static void Main(string[] args)
         {
-            ExChannelSubscriber ExTS = new ExChannelSubscriber(args[0], args[1]);
+            new ExChannelSubscriber(args[0], args[1]);
 
         }
 
