@@ -39,9 +39,9 @@ namespace GarnoNia.Nirvana.Samples
         }
 
 
-        public void ProcessMessage(Object m)
+        public void ProcessMessage(Message m)
         {
-            Console.WriteLine("Message :" + ((Message)m).Id);
+            Console.WriteLine("Message :" + m.Id);
         }
 
 
